@@ -1,0 +1,47 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+
+namespace EAFUpload
+{
+    public class CollapsiblePanel : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (Request.RequestType == "POST" && Request.ContentType.IndexOf("multipart/form-data") != -1)
+            {
+                Response.ClearContent();
+
+                String targetFolder = Server.MapPath("") + "\\UploadedFiles\\";
+
+                // Upload files
+                if (Request.Files != null && Request.Files.Count > 0)
+                {
+                    var file = Request.Files[0];
+
+                    try
+                    {
+                        file.SaveAs(targetFolder + System.IO.Path.GetFileName(file.FileName));
+
+                        // Return success message
+                        Response.Write("The file has been saved.");
+                    }
+                    catch (Exception ex)
+                    {
+                        // Return error message
+                        Response.Write(String.Format("<eaferror>An error occured during file handling: {0}</eaferror>", ex.Message));
+                    }
+                }
+                else
+                {
+                    // Nofile has been uploaded, return an error
+                    Response.Write("<eaferror>The file has not been sent.</eaferror>");
+                }
+
+                Response.End();
+            }
+        }
+    }
+}
