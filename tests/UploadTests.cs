@@ -1,0 +1,53 @@
+using System;
+using System.IO;
+using System.Text;
+using System.Threading.Tasks;
+using Xunit;
+
+namespace EAFUpload.Tests
+{
+    [Collection("site")]
+    public class UploadTests
+    {
+        private readonly Site site;
+
+        public UploadTests(Site site)
+        {
+            this.site = site;
+        }
+
+        [Fact]
+        public async Task HomePageLinksEveryPage()
+        {
+            string home = await site.Http.GetStringAsync("");
+            foreach (string codeBehind in Directory.GetFiles(Path.Combine(site.Root, "src"), "*.aspx.cs"))
+            {
+                string page = Path.GetFileNameWithoutExtension(codeBehind);
+                if (page != "Default.aspx")
+                    Assert.Contains($"href=\"{page}\"", home);
+            }
+        }
+
+        [Theory]
+        [InlineData("SimpleUpload.aspx")]
+        [InlineData("CollapsiblePanel.aspx")]
+        [InlineData("SwitchAmongView.aspx")]
+        public async Task UploadedFileIsSaved(string page)
+        {
+            string name = Guid.NewGuid() + ".txt";
+            byte[] bytes = Encoding.UTF8.GetBytes("posted to " + page);
+
+            Assert.Equal("The file has been saved.", await site.Post(page, name, bytes));
+            Assert.Equal(bytes, File.ReadAllBytes(Path.Combine(site.UploadedFiles, name)));
+        }
+
+        [Theory]
+        [InlineData("SimpleUpload.aspx", "The file has not been sent.")]
+        [InlineData("CollapsiblePanel.aspx", "The file has not been sent.")]
+        [InlineData("SwitchAmongView.aspx", "The file has not been sent.")]
+        public async Task PostWithoutFileIsAnError(string page, string message)
+        {
+            Assert.Equal($"<eaferror>{message}</eaferror>", await site.Post(page, null, null, ("menu", "1")));
+        }
+    }
+}
