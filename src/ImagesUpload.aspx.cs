@@ -14,8 +14,8 @@ namespace EAFUpload
             {
                 Response.ClearContent();
 
-                String targetFolder = Server.MapPath("") + "\\UploadedFiles\\";
-                String targetThumbFolder = Server.MapPath("") + "\\UploadedFiles\\";
+                String targetFolder = Server.MapPath("UploadedFiles") + System.IO.Path.DirectorySeparatorChar;
+                String targetThumbFolder = Server.MapPath("UploadedFiles") + System.IO.Path.DirectorySeparatorChar;
                 String imageThumbUrl = Request.CurrentExecutionFilePath.Replace(System.IO.Path.GetFileName(Request.CurrentExecutionFilePath), "");
                 String source = "";
                 String sourceThumb = "";

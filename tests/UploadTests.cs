@@ -45,6 +45,12 @@ namespace EAFUpload.Tests
         [InlineData("SimpleUpload.aspx", "The file has not been sent.")]
         [InlineData("CollapsiblePanel.aspx", "The file has not been sent.")]
         [InlineData("SwitchAmongView.aspx", "The file has not been sent.")]
+        [InlineData("UploadDescription.aspx", "The file has not been sent.")]
+        [InlineData("ImagesUploadWithPreview.aspx", "The file has not been sent.")]
+        [InlineData("UploadWithCustomColumns.aspx", "The file has not been sent.")]
+        [InlineData("ImagesUpload.aspx", "The image has not been sent.")]
+        [InlineData("ResizedImagesUpload.aspx", "The images have not been sent.")]
+        [InlineData("SimpleImageGallery.aspx", "The file has not been sent.")]
         public async Task PostWithoutFileIsAnError(string page, string message)
         {
             Assert.Equal($"<eaferror>{message}</eaferror>", await site.Post(page, null, null, ("menu", "1")));
