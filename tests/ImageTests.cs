@@ -53,11 +53,12 @@ namespace EAFUpload.Tests
         public async Task ResizedImagesUploadServesPostedImage()
         {
             string name = Guid.NewGuid() + ".png";
+            byte[] image = Image("400x300");
 
-            string answer = await site.Post("ResizedImagesUpload.aspx", name, Image("400x300"));
+            string answer = await site.Post("ResizedImagesUpload.aspx", name, image);
 
             Assert.Equal($"thumbUrl=/UploadedFiles/{name}", answer);
-            Assert.Equal(Image("400x300"), await site.Http.GetByteArrayAsync(answer.Substring("thumbUrl=".Length)));
+            Assert.Equal(image, await site.Http.GetByteArrayAsync(answer.Substring("thumbUrl=".Length)));
         }
 
         [Theory]
