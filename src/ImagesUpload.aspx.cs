@@ -30,18 +30,17 @@ namespace EAFUpload
 
                         //saving the image
                         source = targetFolder + System.IO.Path.GetFileName(file.FileName);
+                        UploadedFileType.Check(source);
                         file.SaveAs(source);
 
                         //resizing the image
-                        System.Drawing.Image image = System.Drawing.Image.FromFile(source);
-                        System.Drawing.Image thumb = CreateThumbnail(image);
-
-                        //saving the image
-                        sourceThumb = targetThumbFolder + "thumb_" + System.IO.Path.GetFileNameWithoutExtension(source) + ".jpg";
-                        thumb.Save(sourceThumb, ImageFormat.Jpeg);
-
-                        image.Dispose();
-                        thumb.Dispose();
+                        using (System.Drawing.Image image = System.Drawing.Image.FromFile(source))
+                        using (System.Drawing.Image thumb = CreateThumbnail(image))
+                        {
+                            //saving the image
+                            sourceThumb = targetThumbFolder + "thumb_" + System.IO.Path.GetFileNameWithoutExtension(source) + ".jpg";
+                            thumb.Save(sourceThumb, ImageFormat.Jpeg);
+                        }
 
                         //THIS IS VERY IMPORTANT WE HAVE TO WRITE THIS LINE TO TELL LIBRARY THAT IS A THUMB URL
                         Response.Write(String.Format("thumbUrl={0}UploadedFiles/{1}", imageThumbUrl, System.IO.Path.GetFileName(sourceThumb)));

@@ -26,6 +26,7 @@ namespace EAFUpload
 
                         if (file != null && file.FileName != "")
                         {
+                            UploadedFileType.Check(file.FileName);
                             file.SaveAs(targetFolder + System.IO.Path.GetFileName(file.FileName));
 
                             //THIS IS VERY IMPORTANT WE HAVE TO WRITE THIS LINE TO TELL LIBRARY THAT IS A THUMB URL

@@ -26,13 +26,14 @@ namespace EAFUpload
                     {
                         String fileName = System.IO.Path.GetFileName(file.FileName);
 
+                        UploadedFileType.Check(fileName);
                         file.SaveAs(targetFolder + fileName);
 
                         //THIS IS VERY IMPORTANT WE HAVE TO WRITE THIS LINE TO TELL LIBRARY THAT IS A THUMB URL
                         if (Request.QueryString["isFinalUploadSet"] != null)
                             Response.Write(String.Format("thumbUrl={0}UploadedFiles/{1}", imageThumbUrl, fileName));
                         else
-                            Response.Write(String.Format("largeImageUrl={0}UploadedFiles/{1}&description={2}", imageThumbUrl, fileName, Request.Form["file_Description"] )); 
+                            Response.Write(String.Format("largeImageUrl={0}UploadedFiles/{1}&description={2}", imageThumbUrl, fileName, Uri.EscapeDataString(Request.Form["file_Description"] ?? "") )); 
                     }
                     catch (Exception ex)
                     {

@@ -23,6 +23,7 @@ namespace EAFUpload
 
                     try
                     {
+                        UploadedFileType.Check(file.FileName);
                         file.SaveAs(targetFolder + System.IO.Path.GetFileName(file.FileName));
 
                         // Return success message

@@ -62,13 +62,13 @@ namespace EAFUpload.Tests
         }
 
         [Theory]
-        [InlineData("SimpleImageGallery.aspx", "largeImageUrl=/UploadedFiles/{0}&description=red")]
+        [InlineData("SimpleImageGallery.aspx", "largeImageUrl=/UploadedFiles/{0}&description=red%20%26%20blue")]
         [InlineData("SimpleImageGallery.aspx?isFinalUploadSet=true", "thumbUrl=/UploadedFiles/{0}")]
         public async Task SimpleImageGalleryAnswersImageUrl(string page, string expected)
         {
             string name = Guid.NewGuid() + ".png";
 
-            Assert.Equal(string.Format(expected, name), await site.Post(page, name, Image("100x50"), ("file_Description", "red")));
+            Assert.Equal(string.Format(expected, name), await site.Post(page, name, Image("100x50"), ("file_Description", "red & blue")));
         }
     }
 }

@@ -42,6 +42,25 @@ namespace EAFUpload.Tests
         }
 
         [Theory]
+        [InlineData("SimpleUpload.aspx")]
+        [InlineData("CollapsiblePanel.aspx")]
+        [InlineData("SwitchAmongView.aspx")]
+        [InlineData("UploadDescription.aspx")]
+        [InlineData("ImagesUploadWithPreview.aspx")]
+        [InlineData("UploadWithCustomColumns.aspx")]
+        [InlineData("ImagesUpload.aspx")]
+        [InlineData("ResizedImagesUpload.aspx")]
+        [InlineData("SimpleImageGallery.aspx")]
+        public async Task PageFileIsNotSaved(string page)
+        {
+            string name = Guid.NewGuid() + ".aspx";
+
+            Assert.Equal("<eaferror>An error occured during file handling: Files of type .aspx are not accepted.</eaferror>",
+                await site.Post(page, name, Encoding.UTF8.GetBytes("notes")));
+            Assert.False(File.Exists(Path.Combine(site.UploadedFiles, name)));
+        }
+
+        [Theory]
         [InlineData("SimpleUpload.aspx", "The file has not been sent.")]
         [InlineData("CollapsiblePanel.aspx", "The file has not been sent.")]
         [InlineData("SwitchAmongView.aspx", "The file has not been sent.")]
