@@ -63,8 +63,6 @@ namespace EAFUpload
 
         private System.Drawing.Image CreateThumbnail(System.Drawing.Image origImage)
         {
-            System.Drawing.Image result;
-
             int height = 120;
             int width = 120;
 
@@ -77,19 +75,15 @@ namespace EAFUpload
             if (originalWidth > originalHeight)
             {
                 decimal scale = Decimal.Divide(width, originalWidth);
-                var finalHeightD = originalHeight * scale;
-                height = (int)finalHeightD;
+                height = (int)(originalHeight * scale);
             }
             else
             {
                 decimal scale = Decimal.Divide(height, originalHeight);
-                var finalWidthD = originalWidth * scale;
-                width = (int)finalWidthD;
+                width = (int)(originalWidth * scale);
             }
 
-            result = origImage.GetThumbnailImage(width, height, new System.Drawing.Image.GetThumbnailImageAbort(ThumbnailCallback), System.IntPtr.Zero);
-
-            return result;
+            return origImage.GetThumbnailImage(width, height, new System.Drawing.Image.GetThumbnailImageAbort(ThumbnailCallback), System.IntPtr.Zero);
         }
 
         public bool ThumbnailCallback()
