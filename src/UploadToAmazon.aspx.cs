@@ -52,9 +52,7 @@ namespace EAFUpload
             cs.Write(Encoding.UTF8.GetBytes(policyDoc64), 0, policyDoc64.Length);
             cs.Close();
 
-            String signatureHash = Convert.ToBase64String(hmacSha1.Hash);
-
-            return signatureHash;
+            return Convert.ToBase64String(hmacSha1.Hash);
         }
 
 
