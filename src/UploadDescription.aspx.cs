@@ -39,12 +39,12 @@ namespace EAFUpload
 
                         if (Request.Form["menu"] != null)
                         {
-                            Response.Write("Some menu: " + HttpUtility.HtmlEncode(Request.Form["menu"].ToString()) + "<br />");
+                            Response.Write("Some menu: " + HttpUtility.HtmlEncode(Request.Form["menu"]) + "<br />");
                         }
 
                         if (Request.Form["author"] != null)
                         {
-                            Response.Write("Author: " + HttpUtility.HtmlEncode(Request.Form["author"].ToString()));
+                            Response.Write("Author: " + HttpUtility.HtmlEncode(Request.Form["author"]));
                         }
 
                         Response.Write("<hr />");
